@@ -51,9 +51,8 @@ namespace theWiseMan2
         {
             DeltaTime = (float)ScreenManager.GameTime.ElapsedGameTime.TotalSeconds;
 
-            // The cast to int happens before the multiply, so a frame time under one second gives
-            // 0 and blinking stays true; for example 0.016 s gives 0 * 100 % 5 == 0.
-            if( ((int)DeltaTime * 100 % 5 )== 0)
+            // The first two eyes show one second in five of the time the game has run.
+            if( ((int)ScreenManager.GameTime.TotalGameTime.TotalSeconds % 5 )== 0)
             {
                 blinking = true;
             }
