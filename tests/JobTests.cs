@@ -84,9 +84,7 @@ namespace theWiseMan2.Tests
         {
             using (PlayedGame game = new PlayedGame())
             {
-                game.Story();
-                game.WalkToAndAnswer(460, 335, "1");
-                game.WaitFor(790, 10, PlayedGame.Bg2);
+                game.SceneTwo();
                 game.WalkToAndAnswer(460, 300, "2");
                 game.WaitFor(140, 280, PlayedGame.Greedy);
                 Assert.Equal(PlayedGame.Bg2, game.Pixel(680, 280));
@@ -100,9 +98,7 @@ namespace theWiseMan2.Tests
         {
             using (PlayedGame game = new PlayedGame())
             {
-                game.Story();
-                game.WalkToAndAnswer(460, 335, "1");
-                game.WaitFor(790, 10, PlayedGame.Bg2);
+                game.SceneTwo();
                 bool shown = false, hidden = false;
                 Assert.True(game.Until(() =>
                 {
@@ -120,9 +116,7 @@ namespace theWiseMan2.Tests
         {
             using (PlayedGame game = new PlayedGame())
             {
-                game.Story();
-                game.WalkToAndAnswer(460, 335, "1");
-                game.WaitFor(790, 10, PlayedGame.Bg2);
+                game.SceneTwo();
                 game.WalkToAndAnswer(460, 300, "1");
                 game.WaitFor(790, 10, PlayedGame.Bg3);
                 Assert.Equal(PlayedGame.Bubble, game.Pixel(65, 175));

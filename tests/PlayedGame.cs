@@ -123,6 +123,14 @@ namespace theWiseMan2.Tests
             WaitFor(790, 10, Bg1);
         }
 
+        // Helps the girl: scene 2.
+        public void SceneTwo()
+        {
+            Story();
+            WalkToAndAnswer(460, 335, "1");
+            WaitFor(790, 10, Bg2);
+        }
+
         // Walks the greedy man right until the person standing at (x, y) talks, then answers.
         public void WalkToAndAnswer(int x, int y, string answer)
         {
