@@ -76,7 +76,8 @@ namespace theWiseMan2.Tests
 
         public void WaitFor(int x, int y, string colour)
         {
-            Assert.True(Until(() => Pixel(x, y) == colour), "(" + x + ", " + y + ") shows " + Pixel(x, y) + ", not " + colour);
+            string shown = null;
+            Assert.True(Until(() => (shown = Pixel(x, y)) == colour), "(" + x + ", " + y + ") shows " + shown + ", not " + colour);
         }
 
         public void Click(int x, int y)
