@@ -71,11 +71,7 @@ namespace theWiseMan2.Tests
             using (PlayedGame game = new PlayedGame())
             {
                 game.Story();
-                game.WalkToAndAnswer(460, 335, "2");
-                game.WaitFor(140, 280, PlayedGame.Greedy);
-                Assert.Equal(PlayedGame.Bg1, game.Pixel(680, 315));
-                game.WalkToAndAnswer(460, 335, "1");
-                game.WaitFor(790, 10, PlayedGame.Bg2);
+                game.AnswerTwoThenOne(460, 335, PlayedGame.Bg1, PlayedGame.Bg2);
             }
         }
 
@@ -85,11 +81,7 @@ namespace theWiseMan2.Tests
             using (PlayedGame game = new PlayedGame())
             {
                 game.SceneTwo();
-                game.WalkToAndAnswer(460, 300, "2");
-                game.WaitFor(140, 280, PlayedGame.Greedy);
-                Assert.Equal(PlayedGame.Bg2, game.Pixel(680, 280));
-                game.WalkToAndAnswer(460, 300, "1");
-                game.WaitFor(790, 10, PlayedGame.Bg3);
+                game.AnswerTwoThenOne(460, 300, PlayedGame.Bg2, PlayedGame.Bg3);
             }
         }
 

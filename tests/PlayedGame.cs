@@ -139,6 +139,17 @@ namespace theWiseMan2.Tests
             Press(answer);
         }
 
+        // At the person standing at (x, y): 2 brings the scene back with the men at their start and
+        // no bubble, then 1 shows the next scene's background.
+        public void AnswerTwoThenOne(int x, int y, string background, string next)
+        {
+            WalkToAndAnswer(x, y, "2");
+            WaitFor(140, 280, Greedy);
+            Assert.Equal(background, Pixel(x + 220, y - 20));
+            WalkToAndAnswer(x, y, "1");
+            WaitFor(790, 10, next);
+        }
+
         public void Dispose()
         {
             if (!Game.HasExited)
